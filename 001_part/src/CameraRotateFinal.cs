@@ -4,6 +4,28 @@ using UnityEngine;
 [Serializable]
 public partial class CameraRotateFinal : MonoBehaviour
 {
+	public Transform target;
+	public Transform target2;
+	public float distanceMin;
+	public float distanceMax;
+	public float distanceInitial;
+	public float scrollSpeed;
+	public float xSpeed;
+	public float ySpeed;
+	public int yMinLimit;
+	public int yMaxLimit;
+	private Transform finalTarget;
+	private float distanceCurrent;
+	private float x;
+	private float y;
+	private Rect TouchArea;
+	private Vector2 startPos;
+	private bool right;
+	private bool left;
+	private bool upperRight;
+	private bool upperLeft;
+	private Matrix4x4 calibrationMatrix;
+
 	public CameraRotateFinal()
 	{
 		this.distanceMin = 10f;

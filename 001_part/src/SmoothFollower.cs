@@ -4,6 +4,12 @@ using UnityEngine;
 [Serializable]
 public partial class SmoothFollow : MonoBehaviour
 {
+	public Transform target;
+	public float distance;
+	public float height;
+	public float heightDamping;
+	public float rotationDamping;
+
 	public SmoothFollow()
 	{
 		this.distance = 10f;

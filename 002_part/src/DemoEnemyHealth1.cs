@@ -70,7 +70,7 @@ public class DemoEnemyHealth1 : MonoBehaviour {
 				health = count;
 
 
-				if (PlayerCollision.playerhealth > 0f && !control_Manager.gameFailed && !GameButtonClick.isPause && !Gun_Camera_CS.Camera_Flag) {
+				if (PlayerCollision.playerhealth > 0f && !control_Manager.gameFailed && !ButtonClick.isPause && !Gun_Camera_CS.Camera_Flag) {
 					}
 				}
 			}

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class barrelRotation : MonoBehaviour {
 
-	public Joystick1 js;
+	public Joystick js;
 	public GameObject barrelObj;
 
 	private float positionX;

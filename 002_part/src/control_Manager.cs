@@ -135,7 +135,7 @@ public class control_Manager : MonoBehaviour
         timeScaleZero = false;
         AutoControl = false;
         switchBtn = false;
-        GameButtonClick.isPause = false;
+        ButtonClick.isPause = false;
         checkValue = 0;
         zoomImage.SetActive(false);
         zoomScroll.SetActive(false);
@@ -176,14 +176,14 @@ public class control_Manager : MonoBehaviour
     {
         // The binocular icon is drawn in GUI space at zoomRect. Its touch hit test in Update uses
         // a flipped y to match.
-        if (PlayerCollision.playerhealth > 0 && !gameFailed && !GameButtonClick.isPause)
+        if (PlayerCollision.playerhealth > 0 && !gameFailed && !ButtonClick.isPause)
         {
             GUI.DrawTexture(zoomRect, zoomButton);
         }
     }
 
     void EscapeCalled() {
-        GameButtonClick.isPause = false;
+        ButtonClick.isPause = false;
     }
 
     void ScaleZero() { 
@@ -254,7 +254,7 @@ public class control_Manager : MonoBehaviour
             totalMissionReward.text = "";
         }
 
-        if (!game_helath_Ovr && !gameFailed && !GameButtonClick.isPause) {
+        if (!game_helath_Ovr && !gameFailed && !ButtonClick.isPause) {
 
             // Other scripts, such as turretRotate, read this key to tell whether input should
             // still act on the tank.
@@ -267,7 +267,7 @@ public class control_Manager : MonoBehaviour
 
 
         //****************Count of Enemy*******************//
-        if (PlayerCollision.playerhealth >= 0f && !gameFailed && !GameButtonClick.isPause)
+        if (PlayerCollision.playerhealth >= 0f && !gameFailed && !ButtonClick.isPause)
         {
             // The count after the slash is the number of enemy tanks the level needs.
             if (Application.loadedLevel == 1)
@@ -299,7 +299,7 @@ public class control_Manager : MonoBehaviour
 
         // This comes after the counter block so that it can blank the text again whenever the
         // player is dead or the game is paused or over.
-        if (PlayerCollision.playerhealth <= 0f || gameFailed || GameButtonClick.isPause)
+        if (PlayerCollision.playerhealth <= 0f || gameFailed || ButtonClick.isPause)
         {
             MissionText.text = "";
         }
@@ -313,16 +313,16 @@ public class control_Manager : MonoBehaviour
         {
             CallUnity.SendMessage("UnityAd");
             print("Escape Pressed");
-            if (GameButtonClick.isPause)
+            if (ButtonClick.isPause)
             {
-                GameButtonClick.isPause = false;
+                ButtonClick.isPause = false;
                 print("Gtrue");
                 // The flag is already false. The delayed call clears it once more a second later.
                 Invoke("EscapeCalled", 1);
             }
             else
             {
-                GameButtonClick.isPause = true;
+                ButtonClick.isPause = true;
                 print("fale");
             }
         }
@@ -367,7 +367,7 @@ public class control_Manager : MonoBehaviour
 
 
 		// Game End
-		if(game_helath_Ovr || gameFailed || GameButtonClick.isPause)
+		if(game_helath_Ovr || gameFailed || ButtonClick.isPause)
 		{
 			// Freezes physics and Time.deltaTime, which also pauses the reload slider. The else
 			// branch sets the scale back to 1 every frame.
@@ -434,7 +434,7 @@ public class control_Manager : MonoBehaviour
         else{
 			MissionFailed.gameObject.SetActive (false);
 		}
-		if (GameButtonClick.isPause) {
+		if (ButtonClick.isPause) {
             if (!AdsHyzap)
             {
                 // Picks 1 to 3, since the upper bound is exclusive. AdsHyzap keeps this to once
@@ -524,7 +524,7 @@ public class control_Manager : MonoBehaviour
         //****************************************************//
         if (sendZoomLink || Gun_Camera_CS.Camera_Flag)
         {
-            if (PlayerCollision.playerhealth > 0f && !gameFailed && !GameButtonClick.isPause)
+            if (PlayerCollision.playerhealth > 0f && !gameFailed && !ButtonClick.isPause)
             {
                 zoomImage.SetActive(true);
                 if (PlayerPrefs.GetInt("DemoFinish") == 1)
@@ -561,7 +561,7 @@ public class control_Manager : MonoBehaviour
                 }
             }
         }
-        else if(!sendZoomLink && PlayerCollision.playerhealth > 0f && !gameFailed && !GameButtonClick.isPause)
+        else if(!sendZoomLink && PlayerCollision.playerhealth > 0f && !gameFailed && !ButtonClick.isPause)
         {
             zoomScroll.SetActive(false);
             zoomImage.SetActive(false);

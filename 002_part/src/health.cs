@@ -23,7 +23,7 @@ public class health : MonoBehaviour {
 		// health draws the bar at half width.
 		flt = tmp / 100f;
 		// The bar is hidden once health reaches zero, after failure, and while paused.
-		if (PlayerCollision.playerhealth > 0 && !control_Manager.gameFailed && !GameButtonClick.isPause) {
+		if (PlayerCollision.playerhealth > 0 && !control_Manager.gameFailed && !ButtonClick.isPause) {
 			GUI.DrawTexture (PlayerRectBG, PlayerClockBG);
 			// The foreground is inset inside the background rect, and its width scales with the
 			// fill fraction up to 16.6% of screen width.

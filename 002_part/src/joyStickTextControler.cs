@@ -8,7 +8,7 @@ public class joyStickTextControler : MonoBehaviour {
 	void Update () {
 		// The resting x of the joystick is read every frame and published statically for other
 		// scripts.
-		joyStickPosition = GetComponent<Tank_Joystick> ().defaultRect.x;
+		joyStickPosition = GetComponent<Joystick> ().defaultRect.x;
 		// Exact float equality means any offset from rest, however small, counts as in use and
 		// switches to the active pair.
 		if (GetComponent<GUITexture> ().pixelInset.x == joyStickPosition) {

@@ -3,7 +3,7 @@ using UnityEngine;
 public class turretRotate : MonoBehaviour {
 
 
-	public Joystick1 js;
+	public Joystick js;
 
 	public float speed;
 	public AudioClip clipTurrent;
