@@ -527,6 +527,8 @@ public class control_Manager : MonoBehaviour
             if (PlayerCollision.playerhealth > 0f && !gameFailed && !ButtonClick.isPause)
             {
                 zoomImage.SetActive(true);
+                spMeter.enabled = true;
+                dMeter.SetActive(true);
                 if (PlayerPrefs.GetInt("DemoFinish") == 1)
                 {
                     zoomScroll.SetActive(true);
