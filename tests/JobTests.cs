@@ -16,10 +16,11 @@ public class JobTests
 	static void Open(int scene)
 	{
 		Scenes.Boot();
-		Ads.Clear();
+		PlayerPrefs.SetInt("DemoFinish", 1);
 		if (scene > 0)
 			Application.LoadLevel(scene);
 		Engine.Step();
+		Ads.Clear();
 	}
 
 	static void Do(params string[] lines)
@@ -113,9 +114,13 @@ public class JobTests
 	[Fact] // J5
 	public void AdsAreAskedFor()
 	{
+		Ads.Clear();
 		Scenes.Boot();
+		PlayerPrefs.SetInt("DemoFinish", 1);
+		Engine.Step();
 		Assert.Equal(new[] { "DisableTestMode", "DisableLogger" }, Ads.Take(2));
 		Assert.StartsWith("Initialize YOUR_ADMOB_BANNER_ID", Ads[2]);
+		Assert.Equal(new[] { "Banner", "AdmobInterstitial" }, Ads.Skip(3));
 		Ads.Clear();
 		Do("button Mission1Start", "wait 0.05");
 		Assert.Contains("Banner", Ads);
@@ -204,7 +209,7 @@ public class JobTests
 		Assert.True(EnemyHealth.GameFinish);
 		Assert.True(Shows("MoreLevelNotice"));
 		Do("wait 1.4");
-		Assert.False(Shows("MissionComplete"));
+		Assert.False(Shows("MissionComplete") || Shows("MoreLevelNotice"));
 		Do("wait 0.2");
 		Assert.True(Shows("MissionComplete"));
 		Assert.Equal("Tank Reward:500*2$=1000$", Says("TankReward"));
@@ -364,11 +369,11 @@ public class JobTests
 	public void SpeedometerShowsSpeed()
 	{
 		Open(1);
-		Obj("PlayerTank").GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, 10f);
+		Obj("PlayerTank").GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, 1f);
 		Do("touch 1200 240 began", "wait 0.02");
-		Assert.Equal("6.00", Says("dMeter"));
+		Assert.Equal("36.00", Says("dMeter"));
 		Assert.Contains(GUI.drawn, d => d.texture.name == "dial");
-		Assert.Equal(-91.2f, GUI.drawn.Single(d => d.texture.name == "needle").angle, 2);
+		Assert.Equal(52.8f, GUI.drawn.Single(d => d.texture.name == "needle").angle, 2);
 	}
 
 	[Fact] // J19
@@ -391,10 +396,8 @@ public class JobTests
 	[Fact] // J20
 	public void TutorialEndsWithDemoTank()
 	{
-		Open(1);
-		Assert.True(Obj("EnemyTank1") && Obj("DemoTank") == null);
-		PlayerPrefs.SetInt("DemoFinish", 0);
-		Do("wait 0.02");
+		Scenes.Boot();
+		Do("button Mission1Start", "wait 0.05");
 		Assert.True(Obj("EnemyTank1") == null && Obj("DemoTank"));
 		Assert.True(Shows("AutoHint"));
 		Do("hit DemoTank", "wait 1.55");

@@ -21,7 +21,7 @@ public class AdsInilization : MonoBehaviour
         _adManager.Initialize();
     }
 
-    void start()
+    void Start()
     {
         AdsManager.SharedObject().ShowBanner();
         AdsManager.SharedObject().ShowAdmobInterstitial();

@@ -41,8 +41,6 @@ public class DemoScript : MonoBehaviour {
 	void Start () {
 
 		joytouchgame = false;
-		// Start stores 1, so hints only appear after something sets DemoFinish back to 0.
-		PlayerPrefs.SetInt ("DemoFinish",1);
 
 		Zoomtouch2 = false;
 		Autotouch3 = true;

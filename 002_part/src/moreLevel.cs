@@ -9,12 +9,11 @@ public class moreLevel : MonoBehaviour {
 		more = false;
 	}
 	void Update () {
-		// The notice is reactivated every frame while the game is finished.
 		if(EnemyHealth.GameFinish){
-			moreLevelObj.SetActive(true);
 			if(!more){
-				// The flag makes the hide callback scheduled only once, half a second after
+				// The flag shows the notice once and schedules its hide half a second after
 				// finishing.
+				moreLevelObj.SetActive(true);
 				Invoke("MoreComming",0.5f);
 				more = true;
 			}

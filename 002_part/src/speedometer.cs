@@ -25,10 +25,9 @@ public class speedometer : MonoBehaviour
 	
 	void Update ()
 	{
-		// Multiplying by deltaTime makes the reading depend on frame rate; the factors turn m/s
-		// into mph and km/h.
-		mph = rigidbody.velocity.magnitude * 2.237 * Time.deltaTime;
-		kph = rigidbody.velocity.magnitude * 3.6 * Time.deltaTime;
+		// The factors turn m/s into mph and km/h.
+		mph = rigidbody.velocity.magnitude * 2.237;
+		kph = rigidbody.velocity.magnitude * 3.6;
 		displayV = (float)kph * 10; 
 		speed.text = displayV.ToString ("0.00");
 
