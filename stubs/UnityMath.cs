@@ -24,6 +24,7 @@ namespace UnityEngine
 		internal N.Vector3 n { get { return new N.Vector3(x, y, z); } }
 		internal static Vector3 From(N.Vector3 v) { return new Vector3(v.X, v.Y, v.Z); }
 		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
+		public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
 		public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
 		public float sqrMagnitude { get { return n.LengthSquared(); } }
 		public float magnitude { get { return n.Length(); } }

@@ -8,7 +8,7 @@ public GameObject player;
 
 	void Start () {
 
-		rot = new Vector3 (0, 0, 0);
+		rot = Vector3.zero;
 	}
 	void  Update(){
 		    

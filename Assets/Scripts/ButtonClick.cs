@@ -70,7 +70,7 @@ public class ButtonClick : MonoBehaviour {
             int loadVal = (int)val;
 
 
-            LoadText.text = string.Empty + loadVal + "%";
+            LoadText.text = loadVal + "%";
 
             
 				

@@ -44,7 +44,7 @@ public partial class CameraRotateFinal : MonoBehaviour
 	{
 		// Left 75% of the width and, since touch y counts up from the bottom, the top 80% of the
 		// height.
-		this.TouchArea = new Rect(0f, (float)Screen.height - (float)Screen.height * 0.8f, (float)Screen.width * 0.75f, (float)Screen.height * 0.8f);
+		this.TouchArea = new Rect(0f, Screen.height - Screen.height * 0.8f, Screen.width * 0.75f, Screen.height * 0.8f);
 		this.calibrateAccelerometer();
 		Vector3 eulerAngles = base.transform.eulerAngles;
 		this.x = eulerAngles.y;
@@ -69,8 +69,7 @@ public partial class CameraRotateFinal : MonoBehaviour
 		}
 		if (Input.touchCount > 0 && this.TouchArea.Contains(Input.touches[0].position))
 		{
-			Touch touch;
-			touch = Input.touches[0];
+			Touch touch = Input.touches[0];
 			switch (touch.phase)
 			{
 			case TouchPhase.Began:
@@ -139,7 +138,7 @@ public partial class CameraRotateFinal : MonoBehaviour
 				this.distanceCurrent -= (touchOffset.magnitude - previousTouchOffset.magnitude) / 2f;
 			}
 			this.distanceCurrent = Mathf.Clamp(this.distanceCurrent, this.distanceMin, this.distanceMax);
-			this.y = CameraRotateFinal.ClampAngle(this.y, (float)this.yMinLimit, (float)this.yMaxLimit);
+			this.y = CameraRotateFinal.ClampAngle(this.y, this.yMinLimit, this.yMaxLimit);
 			Quaternion rotation = Quaternion.Euler(this.y + 19.74528f, this.x, 0f);
 			Vector3 position = rotation * new Vector3(0f, 0f, -this.distanceCurrent) + this.finalTarget.position;
 			base.transform.rotation = rotation;
@@ -167,13 +166,13 @@ public partial class CameraRotateFinal : MonoBehaviour
 	{
 		Vector3 acceleration = iPhoneInput.acceleration;
 		Quaternion rotation = Quaternion.FromToRotation(new Vector3(352.154418945313f, 0f, 0f), acceleration);
-		Matrix4x4 matrix = Matrix4x4.TRS(Vector3.zero, rotation, new Vector3(1f, 1f, 1f));
+		Matrix4x4 matrix = Matrix4x4.TRS(Vector3.zero, rotation, Vector3.one);
 		// Inverting the pose captured here makes getAccelerometer report readings relative to how
 		// the device was held at calibration.
 		this.calibrationMatrix = matrix.inverse;
 	}
 
-	public virtual global::UnityEngine.Vector3 getAccelerometer(global::UnityEngine.Vector3 accelerator)
+	public virtual Vector3 getAccelerometer(Vector3 accelerator)
 	{
 		return this.calibrationMatrix.MultiplyVector(accelerator);
 	}

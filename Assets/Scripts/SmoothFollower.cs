@@ -39,13 +39,10 @@ public partial class SmoothFollow : MonoBehaviour
 		Quaternion rotation = Quaternion.Euler(0f, currentRotationAngle, 0f);
 		base.transform.position = this.target.position;
 		// This distance is horizontal only, because the height is replaced just below.
-		base.transform.position -= rotation * global::UnityEngine.Vector3.forward * this.distance;
-		float newHeight = currentHeight;
+		base.transform.position -= rotation * Vector3.forward * this.distance;
 		Vector3 position = base.transform.position;
-		float assignedHeight;
-		position.y = (assignedHeight = newHeight);
-		Vector3 assignedPosition;
-		base.transform.position = (assignedPosition = position);
+		position.y = currentHeight;
+		base.transform.position = position;
 		base.transform.LookAt(this.target);
 	}
 

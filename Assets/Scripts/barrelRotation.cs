@@ -26,7 +26,7 @@ public class barrelRotation : MonoBehaviour {
 		positionXu = transform.eulerAngles.x;
 
 		//Reset angle
-		rot = new Vector3(0.0f, 0.0f, 0.0f);
+		rot = Vector3.zero;
 
 	}
 

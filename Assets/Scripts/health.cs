@@ -18,10 +18,9 @@ public class health : MonoBehaviour {
 	}
 
 	void OnGUI(){
-		float tmp = PlayerCollision.playerhealth;
 		// Health is treated as a 0 to 100 value; dividing by 100 gives the fill fraction, so 50
 		// health draws the bar at half width.
-		flt = tmp / 100f;
+		flt = PlayerCollision.playerhealth / 100f;
 		// The bar is hidden once health reaches zero, after failure, and while paused.
 		if (PlayerCollision.playerhealth > 0 && !control_Manager.gameFailed && !ButtonClick.isPause) {
 			GUI.DrawTexture (PlayerRectBG, PlayerClockBG);
