@@ -1,4 +1,4 @@
-// One short test a job of ../shared/PLAN.md, run on the host's scenes through its commands.
+// One short test for each thing the game does, run on the host's scenes through its commands.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -36,7 +36,7 @@ public class JobTests
 	static float Turned(float from, float to) { return ((to - from) % 360f + 540f) % 360f - 180f; }
 	static float Width(string texture) { return GUI.drawn.Single(d => d.texture.name == texture).rect.width; }
 
-	[Fact] // J1
+	[Fact]
 	public void MenuButtonsSwitchScreens()
 	{
 		Open(0);
@@ -54,7 +54,7 @@ public class JobTests
 		Assert.Equal(new[] { "HeyzapInterstitial" }, Ads);
 	}
 
-	[Fact] // J2
+	[Fact]
 	public void SettingsPanelAndSound()
 	{
 		Open(0);
@@ -75,7 +75,7 @@ public class JobTests
 		Assert.Equal(1f, fire.volume);
 	}
 
-	[Fact] // J3
+	[Fact]
 	public void MissionStartLoadsItsScene()
 	{
 		for (int n = 1; n <= 6; n++)
@@ -100,7 +100,7 @@ public class JobTests
 		}
 	}
 
-	[Fact] // J4
+	[Fact]
 	public void StoreLinksAndQuit()
 	{
 		Open(0);
@@ -111,7 +111,7 @@ public class JobTests
 		Assert.True(Application.quitCalled);
 	}
 
-	[Fact] // J5
+	[Fact]
 	public void AdsAreAskedFor()
 	{
 		Ads.Clear();
@@ -129,7 +129,7 @@ public class JobTests
 		Assert.Contains("UnityAd", Ads);
 	}
 
-	[Fact] // J6
+	[Fact]
 	public void MenuCameraOrbits()
 	{
 		Open(0);
@@ -154,7 +154,7 @@ public class JobTests
 		Assert.Equal(15f, Vector3.Distance(cam.position, Obj("ShopTank").transform.position), 3);
 	}
 
-	[Fact] // J7
+	[Fact]
 	public void CounterBlankWhilePausedOrDead()
 	{
 		Open(2);
@@ -170,7 +170,7 @@ public class JobTests
 		Assert.Equal("", Says("MissionText"));
 	}
 
-	[Fact] // J8
+	[Fact]
 	public void FourHitsDestroyAnEnemyTank()
 	{
 		Open(1);
@@ -199,7 +199,7 @@ public class JobTests
 		Assert.False(second.enabled);
 	}
 
-	[Fact] // J9
+	[Fact]
 	public void MissionOneWon()
 	{
 		Open(1);
@@ -220,7 +220,7 @@ public class JobTests
 		Assert.Equal(1, Ads.Count(a => a == "AdmobInterstitial"));
 	}
 
-	[Fact] // J10
+	[Fact]
 	public void PlayerShotDownFailsMission()
 	{
 		Open(1);
@@ -244,7 +244,7 @@ public class JobTests
 		Assert.Equal(0f, Time.timeScale);
 	}
 
-	[Fact] // J11
+	[Fact]
 	public void PauseFreezesAndHidesControls()
 	{
 		Open(1);
@@ -264,7 +264,7 @@ public class JobTests
 		Assert.Equal(2, Ads.Count(a => a == "UnityAd"));
 	}
 
-	[Fact] // J12
+	[Fact]
 	public void RestartAndMenu()
 	{
 		Open(0);
@@ -277,7 +277,7 @@ public class JobTests
 		Assert.True(Shows("MainMenu") && !Shows("MissionScreen"));
 	}
 
-	[Fact] // J13
+	[Fact]
 	public void FireTapEmptiesReloadSlider()
 	{
 		Open(1);
@@ -293,7 +293,7 @@ public class JobTests
 		Assert.Equal(1f, reload.value);
 	}
 
-	[Fact] // J14
+	[Fact]
 	public void BinocularZoomSteps()
 	{
 		Open(1);
@@ -307,7 +307,7 @@ public class JobTests
 		}
 	}
 
-	[Fact] // J15
+	[Fact]
 	public void MapToggle()
 	{
 		Open(1);
@@ -320,7 +320,7 @@ public class JobTests
 		Assert.True(Shows("MapButtonOff") && !Shows("MapButtonOn"));
 	}
 
-	[Fact] // J16
+	[Fact]
 	public void AutoAimPicksNearestEnemy()
 	{
 		Open(3);
@@ -341,7 +341,7 @@ public class JobTests
 		Assert.False(control_Manager.switchBtn);
 	}
 
-	[Fact] // J17
+	[Fact]
 	public void JoystickTurnsTurretAndTiltsBarrel()
 	{
 		Open(1);
@@ -365,7 +365,7 @@ public class JobTests
 		Assert.Equal("joyBack", back.texture.name);
 	}
 
-	[Fact] // J18
+	[Fact]
 	public void SpeedometerShowsSpeed()
 	{
 		Open(1);
@@ -376,7 +376,7 @@ public class JobTests
 		Assert.Equal(52.8f, GUI.drawn.Single(d => d.texture.name == "needle").angle, 2);
 	}
 
-	[Fact] // J19
+	[Fact]
 	public void FollowCamerasTrailAndOrbit()
 	{
 		Open(1);
@@ -393,7 +393,7 @@ public class JobTests
 		Assert.Equal(10f, Vector3.Distance(orbit.position, tank.position + new Vector3(0f, 3f, 0f)), 3);
 	}
 
-	[Fact] // J20
+	[Fact]
 	public void TutorialEndsWithDemoTank()
 	{
 		Scenes.Boot();
@@ -406,7 +406,7 @@ public class JobTests
 		Assert.False(Shows("AutoHint"));
 	}
 
-	[Fact] // J21
+	[Fact]
 	public void WallBlockGetsItsMass()
 	{
 		Open(1);
